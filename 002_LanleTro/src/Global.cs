@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
-using LanleTro.Common;
-using LanleTro.Data;
 using LanleTro.Log;
 using LanleTro.Presenter;
 using Microsoft.Win32;

@@ -304,9 +304,9 @@ class InsulationhandlerRvt
 
     private static ElemType getElementType(Element elem)
     {
-        // Defaults to RectangularDuct, which is also returned for ducts whose shape text matches
+        // Defaults to DuctRectangular, which is also returned for ducts whose shape text matches
         // none of the cases.
-        ElemType et = ElemType.RectangularDuct;
+        ElemType et = ElemType.DuctRectangular;
         if (elem is Pipe)
         {
             et = ElemType.Pipe;
@@ -328,11 +328,11 @@ class InsulationhandlerRvt
                 case "Rechteck":
                 case "Oval":
                 case "Rectangular":
-                    et = ElemType.RectangularDuct;
+                    et = ElemType.DuctRectangular;
                     break;
                 case "Rund":
                 case "Round":
-                    et = ElemType.Duct;
+                    et = ElemType.DuctRound;
                     break;
             }
         }

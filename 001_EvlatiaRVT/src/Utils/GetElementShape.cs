@@ -9,7 +9,7 @@ namespace Evlatia.RVT.Utils
         /// Gives the family name of the element's type. It gives "unknown" when the element has no
         /// type id or the id does not resolve to an ElementType.
         /// </summary>
-        public static string GetElementShape4(Element e)
+        public static string GetElementShape4(this Element e)
         {
             string shapeString = "unknown";
 

@@ -8,10 +8,11 @@ namespace LanleTro.Log
         /// <summary>
         /// Ordered from the most detailed level to the most severe.
         /// </summary>
-        Track,
+        Trace,
         Info,
         Debug,
         Warn,
-        Error
+        Error,
+        ValidationError
     }
 }

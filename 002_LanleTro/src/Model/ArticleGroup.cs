@@ -120,7 +120,7 @@ namespace LanleTro.Model {
 
         private Article GetArticleForOuterDiameter(double outerdiameter, ElemType tp) {
             Article article = null;
-            if (InsulationType == InsulationType.Flexible) {
+            if (InsulationType == InsulationType.Tube) {
                 // get flexi article
                 article = GroupArticles.FirstOrDefault(a => Helper.GetParsedDouble(a.Outerdiameter) >= outerdiameter);
                 return article;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace LanleTro.Model {
     /// <summary>
+    /// Product data source that the presenter queries.
     /// Trade arguments are translated names, not keys.
     /// </summary>
     internal interface IModel {
@@ -11,6 +12,9 @@ namespace LanleTro.Model {
 
         Insulation GetInsulationByArticle(string article);
 
+        /// <summary>
+        /// Changes which language the product texts are returned in.
+        /// </summary>
         void SetModelCountryCode(string SelectedLanguageCode);
 
         bool CheckSheetOuterDiameter(double outerdiameter, Article article);

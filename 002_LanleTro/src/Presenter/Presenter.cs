@@ -220,7 +220,7 @@ namespace LanleTro.Presenter
                 ArticleGroup g = GetSelectedGroup();
                 // Shells are looked up by diameter. Sheets use the selected article directly. Any
                 // other type, or no group, gives an empty string.
-                if (g.InsulationType == InsulationType.Shell)
+                if (g.InsulationType == InsulationType.Tube)
                 {
                     result = GetSelectedGroup().GetSelectedArticleNumber(outerdiameter, el);
                 }
