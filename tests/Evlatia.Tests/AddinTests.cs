@@ -104,8 +104,10 @@ namespace Evlatia.Tests
             var pipes = Insulations().OrderBy(i => i.HostElementId.IntegerValue).ToList();
             Assert.Equal(new[] { 10, 11, 12 }, pipes.Select(i => i.HostElementId.IntegerValue));
             Assert.Equal(new[] { 13.0, 25.0, 13.0 }, pipes.Select(i => Math.Round(i.Thickness * m_mmPerFoot, 3)));
-            var type = (ElementType)m_doc.GetElement(pipes[0].GetTypeId());
-            Assert.StartsWith("ThermoTube TT-Dämmdicke nach 50 %-Regel_", type.Name);
+            var types = pipes.Select(i => (ElementType)m_doc.GetElement(i.GetTypeId())).ToList();
+            Assert.Equal(new[] { "TT5022", "TT5060", "TT5022" }, types.Select(t => t.get_Parameter(BuiltInParameter.TYPE_ARTICLE_NUMBER).AsString()));
+            Assert.Equal("ThermoTube TT-Dämmdicke nach 50 %-Regel_TT5060", types[1].Name);
+            var type = types[0];
             Assert.Equal("Evlatia", type.get_Parameter(BuiltInParameter.TYPE_MANUFACTURER).AsString());
 
             Run(() => Execute(new EvlatiaInsulationCmd(), 13), ChooseInDialog("Lüftung", "ThermoSheet TS", "TS019"));

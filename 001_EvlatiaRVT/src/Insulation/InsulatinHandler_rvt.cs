@@ -398,9 +398,9 @@ class InsulationhandlerRvt
             {
                 ManagerLog.Current.WriteLogMessage("Thickness found", LogState.Trace, null, 0);
 
-                string insName = getInsulationTypeName(elem, presenter, thickness);
+                string insName = getInsulationTypeName(elem, presenter, outerdiameter);
 
-                ElementId insId = getPipeInsulationType(elem, presenter, insName, thickness);
+                ElementId insId = getPipeInsulationType(elem, presenter, insName, outerdiameter);
 
                 PipeInsulation.Create(elem.Document, elem.Id, insId, UnitConversion.ConvertFromMMToFeet(thickness));
                 ManagerLog.Current.WriteLogMessage(String.Format("Pipe insulated with {0}", presenter.GetSelectedProductName()), LogState.Info, null, 0);
@@ -417,8 +417,7 @@ class InsulationhandlerRvt
     }
 
     /// <summary>
-    /// The last argument is the thickness passed by CreatePipeInsulation, despite its name; it is
-    /// forwarded to the article lookup.
+    /// The last argument is the pipe's outer diameter in mm; it is forwarded to the article lookup.
     /// </summary>
     private static ElementId getPipeInsulationType(Element elem, IPresenter presenter, string insName, double outerdiameter)
     {
