@@ -25,15 +25,15 @@ namespace Evlatia.Tests
             Directory.Delete(m_dir, true);
         }
 
-        public void SelectFile()
+        void ILanguageView.SelectFile()
         {
         }
 
-        public void SetPresenter(ILanguagePresenter presenter)
+        void ILanguageView.SetPresenter(ILanguagePresenter presenter)
         {
         }
 
-        public void SetDataInView(Dictionary<string, Dictionary<string, string>> items, List<string> columns)
+        void ILanguageView.SetDataInView(Dictionary<string, Dictionary<string, string>> items, List<string> columns)
         {
             m_grid = items;
             m_columns = columns;
