@@ -124,6 +124,7 @@ namespace Evlatia.Tests
             Run(() => Get<Button>(m_dlg, "_buttonLanguage").PerformClick(), Choose("de"));
             Assert.Equal("Land : AT, Sprache : de", m_dlg.Controls.OfType<StatusStrip>().Single().Items[0].Text);
             Assert.Equal("Gewerk wählen", Get<Label>(m_dlg, "_labelTrade").Text);
+            Assert.Equal(new[] { "Heizung", "Lüftung", "Sanitär" }, Get<ComboBox>(m_dlg, "_comboBoxTrades").Items.Cast<string>());
             Assert.Empty(Texts("_listViewInsulations"));
 
             using (var reopened = new InsulationDLG())
