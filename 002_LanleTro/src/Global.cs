@@ -84,6 +84,7 @@ namespace LanleTro
                         }
                     }
                 }
+                rk.Close();
                 return RealDefaultMail;
             }
             catch (Exception ex)
@@ -100,6 +101,7 @@ namespace LanleTro
             {
                 RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\Mail");
                 String DefaultMail_Name = (string)rk.GetValue("");
+                rk.Close();
                 // This is an exact, case-sensitive match on the registered client name, so any
                 // other spelling opens the mail client.
                 if (DefaultMail_Name == "Lotus Notes")

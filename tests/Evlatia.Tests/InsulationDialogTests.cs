@@ -75,6 +75,14 @@ namespace Evlatia.Tests
             Select("_listViewGroups", "TS019");
             Assert.Equal("TS019", m_presenter.GetSelectedArticle().Ordernumber);
             Assert.Equal("tssheet", m_presenter.GetSelectedGroup().Name);
+
+            Article ts019 = m_presenter.GetSelectedArticle();
+            m_presenter.SetSelectedGroup("tssheet");
+            Assert.Equal("", m_presenter.GetSelectedArticleNumber(113, ElemType.DuctRound));
+
+            ChooseInsulation("Heizung", "ThermoTube TT");
+            m_presenter.SetSelectedArticle(ts019);
+            Assert.StartsWith("ThermoSheet TS-", m_presenter.GetSelectedProductName());
         }
 
         [Fact]

@@ -86,6 +86,19 @@ namespace Evlatia.Tests
         }
 
         [Fact]
+        public void FileThatFailsToParseIsNotLoaded()
+        {
+            string broken = Path.Combine(m_dir, "Broken.lang");
+            File.WriteAllText(broken, "no language pack");
+            ModalDriver.Run(() => new LanguagePresenter().SetFile(broken));
+
+            m_presenter.SetFile(LangFile("title|de-DE|Titel"));
+            ModalDriver.Run(() => m_presenter.SetFile(broken));
+            m_presenter.SaveModel();
+            Assert.Equal("no language pack", File.ReadAllText(broken));
+        }
+
+        [Fact]
         public void RenameToATakenColumnChangesNothing()
         {
             m_presenter.SetFile(LangFile("title|de-DE|Titel", "title|en-WW|Title"));

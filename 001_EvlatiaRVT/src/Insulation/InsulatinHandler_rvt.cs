@@ -279,8 +279,8 @@ class InsulationhandlerRvt
         try
         {
             // Duct thickness comes from the selected article, not from the diameter, and is parsed
-            // with the current culture; a value the culture cannot read throws into the catch.
-            double thickness = double.Parse(presenter.GetSelectedArticle().InsulationThickness);
+            // like the catalogue's other numbers; a value that cannot be read throws into the catch.
+            double thickness = Helper.GetParsedDouble(presenter.GetSelectedArticle().InsulationThickness);
             if (thickness > 0)
             {
                 ManagerLog.Current.WriteLogMessage("Thickness found", LogState.Trace, null, 0);
@@ -644,8 +644,8 @@ public class InsulationPickFilter : ISelectionFilter
     public bool AllowElement(Element e)
     {
         bool result = false;
-        if (e.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_DuctInsulations) ||
-            e.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_PipeInsulations))
+        if (e.Category != null && (e.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_DuctInsulations) ||
+            e.Category.Id.IntegerValue.Equals((int)BuiltInCategory.OST_PipeInsulations)))
         {
             result = true;
         }

@@ -38,18 +38,18 @@ namespace LanleTro.Language
 		}
 
 		/// <summary>
-		/// Parsing errors are shown to the user, yet normalising still runs; with m_pack unset it
-		/// throws out of this method.
+		/// Parsing errors are shown to the user and leave the loaded pack and its filename as they
+		/// were.
 		/// </summary>
 		public bool ModelLoad(string filename)
 		{
 			bool result = false;
 			if (File.Exists(filename))
 			{
-				m_filename = filename;
 				try
 				{
 					m_pack = LanguageUtils.LoadLanguagePack(filename);
+					m_filename = filename;
 					result = true;
 				}
 				catch (Exception ex)
@@ -58,8 +58,11 @@ namespace LanleTro.Language
 				}
 				// Ensures every key has every column, so later renames and view building see a
 				// full grid.
-				NormalizeLanguageItems();
-				SwapCountryNameToCode();
+				if (result)
+				{
+					NormalizeLanguageItems();
+					SwapCountryNameToCode();
+				}
 			}
 			return result;
 		}

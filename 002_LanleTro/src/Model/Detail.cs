@@ -101,7 +101,7 @@ namespace LanleTro.Model
 						if (!string.IsNullOrEmpty(text))
 							row_output = (row_output + text + " ");
                         else
-							row_output += LanguageUtils.CleanupHtml(item2.Value);
+							row_output += LanguageUtils.CleanupHtml(item2.Value) + " ";
 					}
 					if (!string.IsNullOrEmpty(row_output))
 					{

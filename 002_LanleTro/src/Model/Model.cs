@@ -149,9 +149,9 @@ namespace LanleTro.Model {
             bool res = false;
             try {
                 foreach (MinOuterPipeDiameterItem item in m_minouterdia.Items) {
-                    // Parsed with the current culture, unlike Helper.GetParsedDouble; a bad value
+                    // Parsed like the catalogue's numbers, whatever the user's culture; a bad value
                     // throws and the result stays false.
-                    if (outerdiameter >= double.Parse(item.minOuterPipeDiameter)) {
+                    if (outerdiameter >= Helper.GetParsedDouble(item.minOuterPipeDiameter)) {
                         if (item.itemName == article.Ordernumber) {
                             res = true;
                             break;

@@ -198,9 +198,10 @@ namespace LanleTro.Presenter
             m_group = null;           
             if (m_group == null)
             {
-                // The group is found through the insulation that owns the order number. If no
-                // group contains the article, m_group stays null.
-                foreach (ArticleGroup ag in m_Model.GetInsulationByArticle(art.Ordernumber).ArticleGroups)
+                // The insulation that owns the order number becomes the selected one, and the group
+                // is found in it. If no group contains the article, m_group stays null.
+                m_insulation = m_Model.GetInsulationByArticle(art.Ordernumber);
+                foreach (ArticleGroup ag in m_insulation.ArticleGroups)
                 {
                     if (ag.GroupArticles.Contains(art))
                     {
@@ -219,12 +220,12 @@ namespace LanleTro.Presenter
             {
                 ArticleGroup g = GetSelectedGroup();
                 // Shells are looked up by diameter. Sheets use the selected article directly. Any
-                // other type, or no group, gives an empty string.
+                // other type, no group, or a sheet group without an article gives an empty string.
                 if (g.InsulationType == InsulationType.Tube)
                 {
                     result = GetSelectedGroup().GetSelectedArticleNumber(outerdiameter, el);
                 }
-                else if (g.InsulationType == InsulationType.Sheet)
+                else if (g.InsulationType == InsulationType.Sheet && GetSelectedArticle() != null)
                 {
                     result = GetSelectedArticle().Ordernumber;
                 }
