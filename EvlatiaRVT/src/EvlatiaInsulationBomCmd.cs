@@ -16,7 +16,7 @@ namespace Evlatia.RVT
             {
                 ManagerLog.Current.WriteLogMessage("Insulation bom command started");
                 
-                InsulationhandlerRvt.ShowInsulationBom(commandData, elements);
+                InsulationHandlerRvt.ShowInsulationBom(commandData, elements);
 
                 ManagerLog.Current.WriteLogMessage("Insulation bom command ended");
                 

@@ -23,7 +23,7 @@ namespace Evlatia.RVT
             {
                 ManagerLog.Current.WriteLogMessage("Insulation command started");
 
-                InsulationhandlerRvt.InsulateElements(commandData, elements);
+                InsulationHandlerRvt.InsulateElements(commandData, elements);
 
                 // This is logged only when the handler returns without throwing.
                 ManagerLog.Current.WriteLogMessage("Insulation command ended");

@@ -19,7 +19,7 @@ namespace Evlatia.RVT
             {
                 ManagerLog.Current.WriteLogMessage("Insulation info command started");
            
-                InsulationhandlerRvt.ShowInsulationInfos(commandData, elements);
+                InsulationHandlerRvt.ShowInsulationInfos(commandData, elements);
 
                 ManagerLog.Current.WriteLogMessage("Insulation info command ended");
             }

@@ -20,7 +20,7 @@ namespace Evlatia.RVT.Insulation
     using Evlatia.RVT.Utils;
     using LanleTro.BOM;
 
-class InsulationhandlerRvt
+class InsulationHandlerRvt
 {
     internal static void InsulateElements(ExternalCommandData commandData, ElementSet elements)
     {
