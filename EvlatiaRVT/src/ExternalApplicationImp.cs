@@ -47,11 +47,11 @@ namespace Evlatia.RVT
             }
         }
 
-        private RibbonPanel CreateRibbonPanel(UIControlledApplication _cachedUiCtrApp)
+        private RibbonPanel CreateRibbonPanel(UIControlledApplication application)
         {
             // The panel title comes from the "groupName" translation, so the language must be set
             // before this runs.
-            RibbonPanel ribbonPanel = _cachedUiCtrApp.CreateRibbonPanel(LanguageUtils.GetTranslationForKEY(m_path, "groupName", "Assembly", false));
+            RibbonPanel ribbonPanel = application.CreateRibbonPanel(LanguageUtils.GetTranslationForKEY(m_path, "groupName", "Assembly", false));
 
             AddRibbonButtonsAndTexts(ribbonPanel);
 

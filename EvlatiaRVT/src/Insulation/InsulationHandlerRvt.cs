@@ -469,22 +469,20 @@ class InsulationHandlerRvt
 
     private static void setTypeParameters(Element elem, ElementType el, IPresenter presenter, double outerdiameter)
     {
-        presenter.GetSelectedProduct();
-
         // These two built-in parameter ids are used as the type's manufacturer-like field and the
         // article number field; GetTypeModelParameterValue reads the same id back.
-        Parameter sbk = el.GetBuildinParameter((BuiltInParameter)(-1010108));
-        if (sbk != null)
+        Parameter manufacturer = el.GetBuildinParameter((BuiltInParameter)(-1010108));
+        if (manufacturer != null)
         {
-            sbk.Set("Evlatia");
+            manufacturer.Set("Evlatia");
         }
 
-        Parameter an = el.GetBuildinParameter((BuiltInParameter)(-1010109));
-        if (an != null)
+        Parameter articleNumber = el.GetBuildinParameter((BuiltInParameter)(-1010109));
+        if (articleNumber != null)
         {
             // Must match the article number embedded in the type name so that the BOM groups by
             // the same key.
-            an.Set(presenter.GetSelectedArticleNumber(outerdiameter, getElementType(elem)));
+            articleNumber.Set(presenter.GetSelectedArticleNumber(outerdiameter, getElementType(elem)));
         }
     }
 
@@ -575,23 +573,23 @@ class InsulationHandlerRvt
     private static object getOuterDiameter(Element element)
     {
         object outer = null;
-        var cat = element.GetType();
+        var type = element.GetType();
         // Exact type comparison, so subclasses of these classes do not match any branch and return
         // null.
-        if (cat == typeof(Pipe))
+        if (type == typeof(Pipe))
         {
             outer = element.GetBuiltinParameterValue(BuiltInParameter.RBS_PIPE_OUTER_DIAMETER);
         }
-        else if (cat == typeof(Conduit))
+        else if (type == typeof(Conduit))
         {
             outer = element.GetBuiltinParameterValue(BuiltInParameter.RBS_CONDUIT_OUTER_DIAM_PARAM);
         }
-        else if (cat == typeof(Duct))
+        else if (type == typeof(Duct))
         {
             outer = element.GetBuiltinParameterValue(BuiltInParameter.RBS_CURVE_DIAMETER_PARAM);
             if (outer == null) { outer = 0.0; }
         }
-        else if (cat == typeof(FamilyInstance))
+        else if (type == typeof(FamilyInstance))
         {
             FamilyInstance fi = element as FamilyInstance;
             var pipecategory = fi.Document.Settings.Categories.get_Item(BuiltInCategory.OST_PipeFitting);
