@@ -9,7 +9,7 @@ namespace LanleTro.Language
     {
         bool ModelLoad(string filename);
         List<LanguageItemPack> GetItems();
-        void AddColumn(string v);
+        void AddColumn(string countryCode);
         void RemoveColumn(string countryCode);
         void RenameColumn(string oldname, string newname);
         void UpdateItem(string key, string countryCode, string value);
@@ -17,7 +17,7 @@ namespace LanleTro.Language
         /// <summary>
         /// Takes values from the worldwide column, judging by the name.
         /// </summary>
-        void SetWWValues(string className, string search);
+        void SetWWValues(string key, string search);
         IEnumerable<LanguageCountry> GetCountryFromCSV();
         List<string> GetColumns();
     }

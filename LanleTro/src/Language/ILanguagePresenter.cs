@@ -9,11 +9,11 @@ namespace LanleTro.Language
         void SetViewData();
         void SetView(ILanguageView view);
         void SaveModel();
-        void AddColumn(string v);
+        void AddColumn(string countryCode);
         void RemoveColumn(string countryCode);
         void RenameColumn(string oldname, string newname);
         void UpdateModelItem(string key, string countrycode, string value);
-        void CopyWWValue(string className, string search);
+        void CopyWWValue(string key, string search);
         string CompareCountryLanguage(string column);
     }
 }

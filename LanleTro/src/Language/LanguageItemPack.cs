@@ -45,7 +45,7 @@ namespace LanleTro.Language
         /// Adds an empty value for a country code only when none exists yet, so each code appears
         /// at most once per pack.
         /// </summary>
-        internal void AddCountyCode(string countrycode)
+        internal void AddCountryCode(string countrycode)
         {
             if (!HasCountryCode(countrycode))
                 LanguageItems.Add(new LanguageItem() { CountryCode = countrycode, Value = "" });

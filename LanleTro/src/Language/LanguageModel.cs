@@ -14,11 +14,11 @@ namespace LanleTro.Language
 
 		private string m_filename = "";
 
-		public void AddColumn(string v)
+		public void AddColumn(string countryCode)
 		{
 			foreach (LanguageItemPack item in m_pack.LanguageItemPacks)
 			{
-				item.AddCountyCode(v);
+				item.AddCountryCode(countryCode);
 			}
 			m_modified = true;
 		}
@@ -91,7 +91,7 @@ namespace LanleTro.Language
 			{
 				foreach (LanguageItemPack item in m_pack.LanguageItemPacks)
 				{
-					item.AddCountyCode(column);
+					item.AddCountryCode(column);
 				}
 			}
 		}
@@ -101,10 +101,10 @@ namespace LanleTro.Language
 			List<string> list = new List<string>();
 			foreach (LanguageItemPack item in m_pack.LanguageItemPacks)
 			{
-				foreach (LanguageItem item2 in item.LanguageItems)
+				foreach (LanguageItem languageItem in item.LanguageItems)
 				{
-					if (!list.Contains(item2.CountryCode))
-						list.Add(item2.CountryCode);
+					if (!list.Contains(languageItem.CountryCode))
+						list.Add(languageItem.CountryCode);
 				}
 			}
 			return list;
@@ -128,15 +128,15 @@ namespace LanleTro.Language
 		{
 			foreach (LanguageItemPack item in m_pack.LanguageItemPacks)
 			{
-				if (!(item.LanguageKey == key))
+				if (item.LanguageKey != key)
 				{
 					continue;
 				}
-				foreach (LanguageItem item2 in item.LanguageItems)
+				foreach (LanguageItem languageItem in item.LanguageItems)
 				{
-					if (item2.CountryCode == countryCode)
+					if (languageItem.CountryCode == countryCode)
 					{
-						item2.Value = value;
+						languageItem.Value = value;
 						m_modified = true;
 						return;
 					}
@@ -149,20 +149,20 @@ namespace LanleTro.Language
 		/// Copies the en-WW text into entries equal to search or empty; throws when the key lacks
 		/// an en-WW entry.
 		/// </summary>
-		public void SetWWValues(string className, string search)
+		public void SetWWValues(string key, string search)
 		{
 			foreach (LanguageItemPack item in m_pack.LanguageItemPacks)
 			{
-				if (!(item.LanguageKey == className))
+				if (item.LanguageKey != key)
 				{
 					continue;
 				}
 				string value = item.LanguageItems.First((LanguageItem a) => a.CountryCode == "en-WW").Value;
-				foreach (LanguageItem item2 in item.LanguageItems)
+				foreach (LanguageItem languageItem in item.LanguageItems)
 				{
-					if ((item2.CountryCode != "en-WW" && item2.Value == search) || string.IsNullOrEmpty(item2.Value))
+					if ((languageItem.CountryCode != "en-WW" && languageItem.Value == search) || string.IsNullOrEmpty(languageItem.Value))
 					{
-						item2.Value = value;
+						languageItem.Value = value;
 					}
 				}
 			}

@@ -25,12 +25,12 @@ namespace LanleTro.Language
             List<string> columns = m_model.GetColumns();
             foreach (LanguageItemPack item in m_model.GetItems())
             {
-                Dictionary<string, string> typeDefinition = new Dictionary<string, string>();
-                foreach (LanguageItem item2 in item.LanguageItems)
+                Dictionary<string, string> values = new Dictionary<string, string>();
+                foreach (LanguageItem languageItem in item.LanguageItems)
                 {
-                    typeDefinition.Add(item2.CountryCode, item2.Value);
+                    values.Add(languageItem.CountryCode, languageItem.Value);
                 }
-                dictionary.Add(item.LanguageKey, typeDefinition);
+                dictionary.Add(item.LanguageKey, values);
             }
             m_view.SetDataInView(dictionary, columns);
         }
@@ -98,9 +98,9 @@ namespace LanleTro.Language
             LanguageUtils.LanguagePackWrite(filename);
         }
 
-        public void AddColumn(string v)
+        public void AddColumn(string countryCode)
         {
-            m_model.AddColumn(v);
+            m_model.AddColumn(countryCode);
             SetViewData();
         }
 
@@ -126,9 +126,9 @@ namespace LanleTro.Language
             SetViewData();
         }
 
-        public void CopyWWValue(string className, string search)
+        public void CopyWWValue(string key, string search)
         {
-            m_model.SetWWValues(className, search);
+            m_model.SetWWValues(key, search);
             SetViewData();
         }
 

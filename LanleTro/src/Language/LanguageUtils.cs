@@ -146,9 +146,9 @@ namespace LanleTro.Language
         /// </summary>
         /// <param name="dataStructurePath">path to the .lang-Model or to the DLL</param>
         /// <param name="translation">the translated text</param>
-        /// <param name="m_context">Context in the Language</param>
+        /// <param name="context">Context in the Language</param>
         /// <returns></returns>
-        internal static string GetKEYForTranslation(string dataStructurePath, string translation, string m_context)
+        internal static string GetKEYForTranslation(string dataStructurePath, string translation, string context)
         {
             // An empty string means no pack in that context has an item with exactly this text in
             // any language.
@@ -157,14 +157,14 @@ namespace LanleTro.Language
             {
                 if (Pool.ContainsKey(dataStructurePath))
                 {
-                    IEnumerable<LanguageItemPack> enumerable = Pool[dataStructurePath].LanguageItemPacks.Where(it => it.Context == m_context);
+                    IEnumerable<LanguageItemPack> enumerable = Pool[dataStructurePath].LanguageItemPacks.Where(it => it.Context == context);
                     if (enumerable != null)
                     {
                         List<LanguageItemPack> itempack = enumerable.ToList();
                         foreach (LanguageItemPack item in itempack)
                         {
-                            var firstena = item.LanguageItems.FirstOrDefault(l => l.Value == translation);
-                            if (firstena != null)
+                            var match = item.LanguageItems.FirstOrDefault(l => l.Value == translation);
+                            if (match != null)
                             {
                                 result = item.LanguageKey;
                                 break;
@@ -308,10 +308,9 @@ namespace LanleTro.Language
         public static void LanguagePackLoadToPool(string path)
         {
             string filename = GetFilename(path);
-            LanguagePack pack = null;
             // LoadLanguagePack returns null when the file is missing, and then nothing is added to
             // the pool.
-            pack = LoadLanguagePack(filename);
+            LanguagePack pack = LoadLanguagePack(filename);
             if(pack != null)
             {
                 InitializePool();
