@@ -94,14 +94,13 @@ namespace LanleTro.Model
 				foreach (DetailRow item in Rows)
 				{
 					string row_output = "";
-					List<DetailRowItem> items = item.Items;
-					foreach (DetailRowItem item2 in items)
+					foreach (DetailRowItem rowItem in item.Items)
 					{
-						string text = LanguageUtils.GetTranslationForKEY(insulationdata.LanguageStructurePath, item2.ID, m_contextValues, false);
+						string text = LanguageUtils.GetTranslationForKEY(insulationdata.LanguageStructurePath, rowItem.ID, m_contextValues, false);
 						if (!string.IsNullOrEmpty(text))
 							row_output = (row_output + text + " ");
                         else
-							row_output += LanguageUtils.CleanupHtml(item2.Value) + " ";
+							row_output += LanguageUtils.CleanupHtml(rowItem.Value) + " ";
 					}
 					if (!string.IsNullOrEmpty(row_output))
 					{

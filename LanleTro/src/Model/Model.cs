@@ -32,7 +32,7 @@ namespace LanleTro.Model {
         }
 
         private void LoadPipeMinOuterModel() {
-            m_minouterdia = ModelManager.LoadXMLPimMin();
+            m_minouterdia = ModelManager.LoadXMLMinOuterPipeDiameter();
         }
 
         /// <summary>
@@ -81,11 +81,11 @@ namespace LanleTro.Model {
         /// Returns null, not an empty list, when data failed to load or the lookup throws; callers
         /// must check.
         /// </summary>
-        public List<Insulation> GetInsulations(string tr) {
+        public List<Insulation> GetInsulations(string trade) {
             List<Insulation> res = null;
 
             try {
-                string key = Trade.TranslationToKey(tr);
+                string key = Trade.TranslationToKey(trade);
                 if (m_insulationdata != null) {
                     res = new List<Insulation>(m_insulationdata.InsulationItems.Where(it => it.ContainsTrade(key) && it.SupportsCountry(m_LanguageCode)));
                 }
@@ -106,11 +106,11 @@ namespace LanleTro.Model {
 
             try {
                 if (m_insulationdata != null) {
-                    foreach (Insulation int_it in m_insulationdata.InsulationItems) {
-                        foreach (ArticleGroup artielgroup in int_it.ArticleGroups) {
-                            foreach (Article art in artielgroup.GroupArticles) {
+                    foreach (Insulation insulation in m_insulationdata.InsulationItems) {
+                        foreach (ArticleGroup articleGroup in insulation.ArticleGroups) {
+                            foreach (Article art in articleGroup.GroupArticles) {
                                 if (art.Ordernumber == article) {
-                                    res = int_it;
+                                    res = insulation;
                                     exitouter = true;
                                     break;
                                 }
@@ -166,7 +166,7 @@ namespace LanleTro.Model {
     }
 
 	/// <summary>
-	/// Root of the minimum outer pipe diameter table, read through ModelManager.LoadXMLPimMin.
+	/// Root of the minimum outer pipe diameter table, read through ModelManager.LoadXMLMinOuterPipeDiameter.
 	/// </summary>
 	[System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
 	[System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]

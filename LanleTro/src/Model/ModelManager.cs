@@ -23,7 +23,7 @@ namespace LanleTro.Model {
             return data;
         }
 
-        internal static MinOuterPipeDiameter LoadXMLPimMin() {
+        internal static MinOuterPipeDiameter LoadXMLMinOuterPipeDiameter() {
             return Load<MinOuterPipeDiameter>(GetDataPath(m_minOuterDiameterFile));
         }
 

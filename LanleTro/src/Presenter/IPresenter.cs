@@ -16,8 +16,8 @@ namespace LanleTro.Presenter
         /// <summary>
         /// The dialog is filled with choices and shown, and the chosen item is read back from it.
         /// </summary>
-        void SelectCountry(ISelector m_selDlg);
-        void SelectLanguage(ISelector m_selDlg);
+        void SelectCountry(ISelector selector);
+        void SelectLanguage(ISelector selector);
         void SetActualTrade(string trade);
         void SetSelectedInsulation(string id);
         void SetSelectedGroup(string name);

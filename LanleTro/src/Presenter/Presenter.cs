@@ -250,40 +250,39 @@ namespace LanleTro.Presenter
             return m_insulation;
         }
 
-        public void SelectCountry(ISelector m_selDlg)
+        public void SelectCountry(ISelector selector)
         {           
             
-            m_selDlg.DialogTitle = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "CountryCountry", "DLG", false);
-            m_selDlg.LabelText = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "CountryDB", "DLG", false);
+            selector.DialogTitle = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "CountryCountry", "DLG", false);
+            selector.LabelText = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "CountryDB", "DLG", false);
                       
-            m_selDlg.DropListSource = LanguageUtils.GetCountryDisplayNames();
+            selector.DropListSource = LanguageUtils.GetCountryDisplayNames();
                        
-            if (m_selDlg.ShowSelector() == DialogResult.OK)
+            if (selector.ShowSelector() == DialogResult.OK)
             {
                 //Anpassung der Einstellungen auf das selektierte Land
                 Properties.Settings.Default.country =
-                m_selDlg.GetSelectedItem();
+                selector.GetSelectedItem();
                 Properties.Settings.Default.Save();               
                 
             }
             // The language dialog follows whether the country dialog was confirmed or cancelled,
             // and it lists languages for the stored country.
-            SelectLanguage(m_selDlg);
+            SelectLanguage(selector);
         }
 
-        public void SelectLanguage(ISelector m_selDlg)
+        public void SelectLanguage(ISelector selector)
         {
-            m_selDlg.DialogTitle = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "LanguageLang", "DLG", false);
-            m_selDlg.LabelText = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "LanguageDB", "DLG", false);
+            selector.DialogTitle = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "LanguageLang", "DLG", false);
+            selector.LabelText = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "LanguageDB", "DLG", false);
             string countryName = Properties.Settings.Default.country;
             
-            m_selDlg.DropListSource = LanguageUtils.GetSupportedLanguagesForCountry(countryName);
+            selector.DropListSource = LanguageUtils.GetSupportedLanguagesForCountry(countryName);
            
-            if (m_selDlg.ShowSelector() == DialogResult.OK)
+            if (selector.ShowSelector() == DialogResult.OK)
             {
-                string sl = m_selDlg.GetSelectedItem();
                 //Anpassung der Einstellungen auf die selektierte Sprache
-                Properties.Settings.Default.language = sl;
+                Properties.Settings.Default.language = selector.GetSelectedItem();
                 Properties.Settings.Default.Save();                
             }
             // Init runs even on cancel, clearing the view and reloading the trades.
@@ -318,12 +317,10 @@ namespace LanleTro.Presenter
         private string GetBOMDetails(Dictionary<string, BOMItem> bomlist)
         {
             string info = "";
-            string tmp = "";
             // Items are joined in dictionary order with no separator. An empty list gives "".
             foreach (var b in bomlist.Values)
             {
-                tmp = b.ToString();
-                info += tmp;
+                info += b.ToString();
             }
             return info;
         }

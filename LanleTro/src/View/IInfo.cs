@@ -5,6 +5,6 @@ namespace LanleTro.View
     /// </summary>
     public interface IInfo
     {
-        void ShowArticleInfo(string v);
+        void ShowArticleInfo(string text);
     }
 }

@@ -13,9 +13,9 @@ namespace LanleTro.View {
             this.Text = Global.m_ApplicationName;
         }
 
-        public void ShowArticleInfo(string v) {
+        public void ShowArticleInfo(string text) {
             try {
-                m_textBoxInfo.Text = v.Replace("\n", Environment.NewLine);
+                m_textBoxInfo.Text = text.Replace("\n", Environment.NewLine);
                 m_textBoxInfo.Select(0, 0);
                 ShowDialog();
             } catch (Exception ex) {
