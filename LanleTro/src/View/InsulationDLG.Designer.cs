@@ -29,13 +29,13 @@ namespace LanleTro.View {
             this._comboBoxTrades = new System.Windows.Forms.ComboBox();
             this._buttonOK = new System.Windows.Forms.Button();
             this._listViewInsulations = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this._labelSinsulation = new System.Windows.Forms.Label();
+            this._columnHeaderInsulationName = new System.Windows.Forms.ColumnHeader();
+            this._labelSelectInsulation = new System.Windows.Forms.Label();
             this._listViewGroups = new System.Windows.TreeLV.TreeListView();
-            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
+            this._columnHeaderGroupName = new System.Windows.Forms.ColumnHeader();
+            this._columnHeaderDescription = new System.Windows.Forms.ColumnHeader();
+            this._columnHeaderOuterDiameter = new System.Windows.Forms.ColumnHeader();
+            this._columnHeaderType = new System.Windows.Forms.ColumnHeader();
             this._imageListTree = new System.Windows.Forms.ImageList(this.components);
             this._labelSelectGroup = new System.Windows.Forms.Label();
             this._imageListButtonsSmall = new System.Windows.Forms.ImageList(this.components);
@@ -43,10 +43,10 @@ namespace LanleTro.View {
             this.m_toolStripStatusLabelLanguage = new System.Windows.Forms.ToolStripStatusLabel();
             this.m_textBoxDetails = new System.Windows.Forms.TextBox();
             this.btn_Support = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
+            this._buttonUpdate = new System.Windows.Forms.Button();
             this._buttonLanguage = new System.Windows.Forms.Button();
             this._buttonCountry = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this._buttonConfiguration = new System.Windows.Forms.Button();
             this.m_statusStrip.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -92,7 +92,7 @@ namespace LanleTro.View {
             this._listViewInsulations.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
             this._listViewInsulations.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1});
+            this._columnHeaderInsulationName});
             this._listViewInsulations.FullRowSelect = true;
             this._listViewInsulations.GridLines = true;
             this._listViewInsulations.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
@@ -107,20 +107,20 @@ namespace LanleTro.View {
             this._listViewInsulations.View = System.Windows.Forms.View.Details;
             this._listViewInsulations.SelectedIndexChanged += new System.EventHandler(this._listViewInsulations_SelectedIndexChanged);
             // 
-            // columnHeader1
+            // _columnHeaderInsulationName
             // 
-            this.columnHeader1.Text = "Name";
-            this.columnHeader1.Width = 459;
+            this._columnHeaderInsulationName.Text = "Name";
+            this._columnHeaderInsulationName.Width = 459;
             // 
-            // _labelSinsulation
+            // _labelSelectInsulation
             // 
-            this._labelSinsulation.AutoSize = true;
-            this._labelSinsulation.Location = new System.Drawing.Point(9, 119);
-            this._labelSinsulation.Margin = new System.Windows.Forms.Padding(3);
-            this._labelSinsulation.Name = "_labelSinsulation";
-            this._labelSinsulation.Size = new System.Drawing.Size(84, 13);
-            this._labelSinsulation.TabIndex = 4;
-            this._labelSinsulation.Text = "Select insulation";
+            this._labelSelectInsulation.AutoSize = true;
+            this._labelSelectInsulation.Location = new System.Drawing.Point(9, 119);
+            this._labelSelectInsulation.Margin = new System.Windows.Forms.Padding(3);
+            this._labelSelectInsulation.Name = "_labelSelectInsulation";
+            this._labelSelectInsulation.Size = new System.Drawing.Size(84, 13);
+            this._labelSelectInsulation.TabIndex = 4;
+            this._labelSelectInsulation.Text = "Select insulation";
             // 
             // _listViewGroups
             // 
@@ -128,10 +128,10 @@ namespace LanleTro.View {
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this._listViewGroups.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader2,
-            this.columnHeader3,
-            this.columnHeader5,
-            this.columnHeader4});
+            this._columnHeaderGroupName,
+            this._columnHeaderDescription,
+            this._columnHeaderOuterDiameter,
+            this._columnHeaderType});
             treeListViewItemCollectionComparer1.Column = 0;
             treeListViewItemCollectionComparer1.SortOrder = System.Windows.Forms.SortOrder.None;
             this._listViewGroups.Comparer = treeListViewItemCollectionComparer1;
@@ -152,24 +152,24 @@ namespace LanleTro.View {
             this._listViewGroups.UseXPHighlightStyle = false;
             this._listViewGroups.SelectedIndexChanged += new System.EventHandler(this._listViewGroups_SelectedIndexChanged);
             // 
-            // columnHeader2
+            // _columnHeaderGroupName
             // 
-            this.columnHeader2.Text = "Name";
-            this.columnHeader2.Width = 200;
+            this._columnHeaderGroupName.Text = "Name";
+            this._columnHeaderGroupName.Width = 200;
             // 
-            // columnHeader3
+            // _columnHeaderDescription
             // 
-            this.columnHeader3.Text = "Description";
-            this.columnHeader3.Width = 250;
+            this._columnHeaderDescription.Text = "Description";
+            this._columnHeaderDescription.Width = 250;
             // 
-            // columnHeader5
+            // _columnHeaderOuterDiameter
             // 
-            this.columnHeader5.Text = "Outerdiameter";
-            this.columnHeader5.Width = 130;
+            this._columnHeaderOuterDiameter.Text = "Outerdiameter";
+            this._columnHeaderOuterDiameter.Width = 130;
             // 
-            // columnHeader4
+            // _columnHeaderType
             // 
-            this.columnHeader4.Text = "Type";
+            this._columnHeaderType.Text = "Type";
             // 
             // _imageListTree
             // 
@@ -239,18 +239,18 @@ namespace LanleTro.View {
             this.btn_Support.UseVisualStyleBackColor = true;
             this.btn_Support.Click += new System.EventHandler(this.btn_Support_Click);
             // 
-            // button4
+            // _buttonUpdate
             // 
-            this.button4.Enabled = false;
-            this.button4.FlatAppearance.BorderSize = 0;
-            this.button4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button4.Image = global::LanleTro.Properties.Resources.Update_32x32pxl;
-            this.button4.Location = new System.Drawing.Point(125, 12);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(34, 34);
-            this.button4.TabIndex = 11;
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Visible = false;
+            this._buttonUpdate.Enabled = false;
+            this._buttonUpdate.FlatAppearance.BorderSize = 0;
+            this._buttonUpdate.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this._buttonUpdate.Image = global::LanleTro.Properties.Resources.Update_32x32pxl;
+            this._buttonUpdate.Location = new System.Drawing.Point(125, 12);
+            this._buttonUpdate.Name = "_buttonUpdate";
+            this._buttonUpdate.Size = new System.Drawing.Size(34, 34);
+            this._buttonUpdate.TabIndex = 11;
+            this._buttonUpdate.UseVisualStyleBackColor = true;
+            this._buttonUpdate.Visible = false;
             // 
             // _buttonLanguage
             // 
@@ -276,18 +276,18 @@ namespace LanleTro.View {
             this._buttonCountry.UseVisualStyleBackColor = true;
             this._buttonCountry.Click += new System.EventHandler(this._buttonCountry_Click);
             // 
-            // button1
+            // _buttonConfiguration
             // 
-            this.button1.Enabled = false;
-            this.button1.FlatAppearance.BorderSize = 0;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Image = global::LanleTro.Properties.Resources.Konfiguration_32x32pxl;
-            this.button1.Location = new System.Drawing.Point(165, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(34, 34);
-            this.button1.TabIndex = 8;
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
+            this._buttonConfiguration.Enabled = false;
+            this._buttonConfiguration.FlatAppearance.BorderSize = 0;
+            this._buttonConfiguration.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this._buttonConfiguration.Image = global::LanleTro.Properties.Resources.Konfiguration_32x32pxl;
+            this._buttonConfiguration.Location = new System.Drawing.Point(165, 12);
+            this._buttonConfiguration.Name = "_buttonConfiguration";
+            this._buttonConfiguration.Size = new System.Drawing.Size(34, 34);
+            this._buttonConfiguration.TabIndex = 8;
+            this._buttonConfiguration.UseVisualStyleBackColor = true;
+            this._buttonConfiguration.Visible = false;
             // 
             // InsulationDLG
             // 
@@ -298,13 +298,13 @@ namespace LanleTro.View {
             this.Controls.Add(this.btn_Support);
             this.Controls.Add(this.m_textBoxDetails);
             this.Controls.Add(this.m_statusStrip);
-            this.Controls.Add(this.button4);
+            this.Controls.Add(this._buttonUpdate);
             this.Controls.Add(this._buttonLanguage);
             this.Controls.Add(this._buttonCountry);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this._buttonConfiguration);
             this.Controls.Add(this._labelSelectGroup);
             this.Controls.Add(this._listViewGroups);
-            this.Controls.Add(this._labelSinsulation);
+            this.Controls.Add(this._labelSelectInsulation);
             this.Controls.Add(this._listViewInsulations);
             this.Controls.Add(this._buttonOK);
             this.Controls.Add(this._comboBoxTrades);
@@ -329,21 +329,21 @@ namespace LanleTro.View {
         private System.Windows.Forms.ComboBox _comboBoxTrades;
         private System.Windows.Forms.Button _buttonOK;
         private System.Windows.Forms.ListView _listViewInsulations;
-        private System.Windows.Forms.Label _labelSinsulation;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
-        private System.Windows.Forms.ColumnHeader columnHeader2;
-        private System.Windows.Forms.ColumnHeader columnHeader3;
+        private System.Windows.Forms.Label _labelSelectInsulation;
+        private System.Windows.Forms.ColumnHeader _columnHeaderInsulationName;
+        private System.Windows.Forms.ColumnHeader _columnHeaderGroupName;
+        private System.Windows.Forms.ColumnHeader _columnHeaderDescription;
         private System.Windows.Forms.Label _labelSelectGroup;
         private System.Windows.Forms.ImageList _imageListButtonsSmall;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button _buttonConfiguration;
         private System.Windows.Forms.Button _buttonCountry;
         private System.Windows.Forms.Button _buttonLanguage;
-        private System.Windows.Forms.Button button4;
-        private System.Windows.Forms.ColumnHeader columnHeader4;
+        private System.Windows.Forms.Button _buttonUpdate;
+        private System.Windows.Forms.ColumnHeader _columnHeaderType;
         private System.Windows.Forms.StatusStrip m_statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel m_toolStripStatusLabelLanguage;
         private System.Windows.Forms.TextBox m_textBoxDetails;
-        private System.Windows.Forms.ColumnHeader columnHeader5;
+        private System.Windows.Forms.ColumnHeader _columnHeaderOuterDiameter;
         private System.Windows.TreeLV.TreeListView _listViewGroups;
         private System.Windows.Forms.ImageList _imageListTree;
         private System.Windows.Forms.Button btn_Support;

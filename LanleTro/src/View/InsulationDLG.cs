@@ -29,9 +29,9 @@ namespace LanleTro.View {
                 //CL dialog object will be created here ... but not shown
                 m_selDlg = new CLSelectorDLG();
                 //Get .exe path
-                String pathToExeFolder = this.GetType().Assembly.Location;
+                String assemblyPath = this.GetType().Assembly.Location;
                 //Get .lang path
-                Global.m_PathToLang = Path.Combine(Path.GetDirectoryName(pathToExeFolder), Path.GetFileNameWithoutExtension(pathToExeFolder) + ".lang");
+                Global.m_PathToLang = Path.Combine(Path.GetDirectoryName(assemblyPath), Path.GetFileNameWithoutExtension(assemblyPath) + ".lang");
                 // The language file sits beside the assembly of this form with the extension
                 // swapped. For example, C:\App\LanleTro.exe gives C:\App\LanleTro.lang.
                 ManagerLog.Current.WriteLogMessage(String.Format("language file : {0}", Global.m_PathToLang), LogState.Debug);
@@ -121,18 +121,16 @@ namespace LanleTro.View {
                 _listViewGroups.SuspendLayout();
                 _listViewGroups.Columns[0].Width = 500;
                 foreach (ArticleGroup g in groups) {
-                    ITranslatable t = g as ITranslatable;
-                    TreeListViewItem itemGroup = new TreeListViewItem(t.NameToTranslation(), 0);
+                    TreeListViewItem itemGroup = new TreeListViewItem(g.NameToTranslation(), 0);
                     ((ListViewItem)itemGroup).Tag = g;
-                    // Subitems must be added in the column order Description, Outerdiameter, Type,
-                    // matching columnHeader3, 5 and 4 in the designer, whatever the local names
-                    // say.
-                    ListViewItem.ListViewSubItem subItem1 = new ListViewItem.ListViewSubItem(itemGroup, t.DescriptionToTranslation());
-                    itemGroup.SubItems.Add(subItem1);
-                    ListViewItem.ListViewSubItem subItem3 = new ListViewItem.ListViewSubItem(itemGroup, g.CompareMinMaxOuterDia().ToString());
-                    itemGroup.SubItems.Add(subItem3);
-                    ListViewItem.ListViewSubItem subItem2 = new ListViewItem.ListViewSubItem(itemGroup, g.InsulationType.ToString());
-                    itemGroup.SubItems.Add(subItem2);
+                    // Subitems must be added in the column order of the designer: description,
+                    // outer diameter, type.
+                    ListViewItem.ListViewSubItem subItemDescription = new ListViewItem.ListViewSubItem(itemGroup, g.DescriptionToTranslation());
+                    itemGroup.SubItems.Add(subItemDescription);
+                    ListViewItem.ListViewSubItem subItemOuterDiameter = new ListViewItem.ListViewSubItem(itemGroup, g.CompareMinMaxOuterDia().ToString());
+                    itemGroup.SubItems.Add(subItemOuterDiameter);
+                    ListViewItem.ListViewSubItem subItemType = new ListViewItem.ListViewSubItem(itemGroup, g.InsulationType.ToString());
+                    itemGroup.SubItems.Add(subItemType);
 
                     if (g.InsulationType == InsulationType.Sheet) {
                         // Image 1 is the sheet pictogram in _imageListTree. Because it is set
@@ -317,14 +315,14 @@ namespace LanleTro.View {
                 m_toolStripStatusLabelLanguage.Text = String.Format("{0} : {1}, {2} : {3}", countryLabel, Settings.Default.country, languageLabel, Settings.Default.language);
 
                 _labelTrade.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "SelectTrade", "DLG", true);
-                _labelSinsulation.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "SelectInsulation", "DLG", true);
+                _labelSelectInsulation.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "SelectInsulation", "DLG", true);
                 _labelSelectGroup.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "SelectGroup", "DLG", true);
 
-                // columnHeader1 and columnHeader2 keep their designer text "Name" and are not
-                // translated.
-                columnHeader4.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnType", "DLG", true);
-                columnHeader3.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnDesc", "DLG", true);
-                columnHeader5.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnDia", "DLG", true);
+                // _columnHeaderInsulationName and _columnHeaderGroupName keep their designer text
+                // "Name" and are not translated.
+                _columnHeaderType.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnType", "DLG", true);
+                _columnHeaderDescription.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnDesc", "DLG", true);
+                _columnHeaderOuterDiameter.Text = LanguageUtils.GetTranslationForKEY(Global.m_PathToLang, "ColumnDia", "DLG", true);
                 ManagerLog.Current.WriteLogMessage("Dialog languages set", LogState.Debug);
             } catch (Exception ex) {
                 ManagerLog.Current.WriteLogMessage(ex.Message, LogState.Error, new StackFrame(0, true).GetMethod().Name, new StackFrame(0, true).GetFileLineNumber());
