@@ -471,13 +471,13 @@ class InsulationHandlerRvt
     {
         // These two built-in parameter ids are used as the type's manufacturer-like field and the
         // article number field; GetTypeModelParameterValue reads the same id back.
-        Parameter manufacturer = el.GetBuildinParameter((BuiltInParameter)(-1010108));
+        Parameter manufacturer = el.GetBuiltinParameter((BuiltInParameter)(-1010108));
         if (manufacturer != null)
         {
             manufacturer.Set("Evlatia");
         }
 
-        Parameter articleNumber = el.GetBuildinParameter((BuiltInParameter)(-1010109));
+        Parameter articleNumber = el.GetBuiltinParameter((BuiltInParameter)(-1010109));
         if (articleNumber != null)
         {
             // Must match the article number embedded in the type name so that the BOM groups by

@@ -10,7 +10,7 @@ namespace Evlatia.RVT.Utils
         /// <summary>
         /// Gives the element's built-in parameter, or null when the element has no such parameter.
         /// </summary>
-        public static Parameter GetBuildinParameter(this Element elem, BuiltInParameter param)
+        public static Parameter GetBuiltinParameter(this Element elem, BuiltInParameter param)
         {
             return elem.get_Parameter(param);
         }
@@ -24,7 +24,7 @@ namespace Evlatia.RVT.Utils
             object result = null;
             try
             {
-                Parameter p = elem.GetBuildinParameter(param);
+                Parameter p = elem.GetBuiltinParameter(param);
                 if (p != null)
                 {
                     switch (p.StorageType)

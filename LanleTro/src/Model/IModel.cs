@@ -15,7 +15,7 @@ namespace LanleTro.Model {
         /// <summary>
         /// Changes which language the product texts are returned in.
         /// </summary>
-        void SetModelCountryCode(string SelectedLanguageCode);
+        void SetModelCountryCode(string languageCode);
 
         bool CheckSheetOuterDiameter(double outerdiameter, Article article);
     }
